@@ -54,6 +54,17 @@ sleep 5
 expect "a changed data file is added back by the removal callback" "$(curl -s "$URL/Default.aspx")" \
     'id="divCacheHit"' "$changed"
 
+rm "$DATA"   # as while an editor saves it: the callback can't read it
+sleep 3
+echo "$contents" > "$DATA"
+sleep 2
+curl -s "$URL/Default.aspx" > /dev/null
+changed="Changed again at $(date +%s%N)"
+echo "$changed" > "$DATA"
+sleep 5
+expect "a data file that can't be read leaves the key unlocked" "$(curl -s "$URL/Default.aspx")" \
+    'id="divCacheHit"' "$changed"
+
 serve 18090
 expect "ViewPerformance.aspx misses on a fresh server" "$(curl -s "$URL/ViewPerformance.aspx")" 'id="divCacheMiss"'
 expect "ViewPerformance.aspx then times its reads" "$(curl -s "$URL/ViewPerformance.aspx")" \

@@ -64,11 +64,16 @@ namespace DistributedCache
             {
                 if (cache.SetLock(Key))
                 {
-                    string dependencyFilePath = GetDependencyFilePath();
-                    object obj = GetObjectFromFile(dependencyFilePath);
-                    cache.Add(Key, obj, dependencyFilePath, Cache.NoAbsoluteExpiration, new TimeSpan(0, 5, 60), CacheItemPriority.Normal, onRemoveCallback);
-                    
-                    cache.ReleaseLock(Key);
+                    try
+                    {
+                        string dependencyFilePath = GetDependencyFilePath();
+                        object obj = GetObjectFromFile(dependencyFilePath);
+                        cache.Add(Key, obj, dependencyFilePath, Cache.NoAbsoluteExpiration, new TimeSpan(0, 5, 60), CacheItemPriority.Normal, onRemoveCallback);
+                    }
+                    finally
+                    {
+                        cache.ReleaseLock(Key);
+                    }
                 }
             }
 

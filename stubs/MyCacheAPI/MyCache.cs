@@ -24,9 +24,22 @@ namespace MyCacheAPI
 
         public void Add(string key, object value, string dependencyFilePath, DateTime absoluteExpiration, TimeSpan slidingExpiration, CacheItemPriority priority, CacheItemRemovedCallback onRemoveCallback)
         {
-            // The cache calls back while it holds its own lock: like a service's notice, the callback runs on a thread of its own.
+            // The cache calls back while it holds its own lock: like a service's notice, the callback runs on a thread of its own,
+            // where, as in the ASP.NET cache, a callback that throws is reported and does not stop the web server.
             HttpRuntime.Cache.Add(key, value, new CacheDependency(dependencyFilePath), absoluteExpiration, slidingExpiration, priority,
-                (removedKey, removedValue, reason) => ThreadPool.QueueUserWorkItem(state => onRemoveCallback(removedKey, removedValue, reason)));
+                (removedKey, removedValue, reason) => ThreadPool.QueueUserWorkItem(state => Notify(onRemoveCallback, removedKey, removedValue, reason)));
+        }
+
+        private static void Notify(CacheItemRemovedCallback onRemoveCallback, string key, object value, CacheItemRemovedReason reason)
+        {
+            try
+            {
+                onRemoveCallback(key, value, reason);
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e);
+            }
         }
 
         public bool SetLock(string key)

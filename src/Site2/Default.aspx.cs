@@ -50,8 +50,7 @@ namespace DistributedCache
 
         private string GetDependencyFilePath()
         {
-            string path = Path.Combine(Path.Combine(Path.GetDirectoryName(Server.MapPath("")), "Data"), "Test.txt");
-            return path;
+            return Path.Combine(Path.Combine(Path.GetDirectoryName(Server.MapPath("")), "Data"), "Test.txt");
         }
 
         protected void onRemoveCallback(string Key, object Value, CacheItemRemovedReason reason)
@@ -87,8 +86,7 @@ namespace DistributedCache
         }
         private object GetObjectFromFile(string dependencyFilePath)
         {
-            object o = File.ReadAllText(dependencyFilePath);
-            return o;
+            return File.ReadAllText(dependencyFilePath);
         }
     }
 }

@@ -64,14 +64,12 @@ namespace DistributedCache
 
         private string GetDependencyFilePath()
         {
-            string path = Path.Combine(Path.Combine(Path.GetDirectoryName(Server.MapPath("")), "Data"), "Test.txt");
-            return path;
+            return Path.Combine(Path.Combine(Path.GetDirectoryName(Server.MapPath("")), "Data"), "Test.txt");
         }
 
         private object GetObjectFromFile(string dependencyFilePath)
         {
-            object o = File.ReadAllText(dependencyFilePath);
-            return o;
+            return File.ReadAllText(dependencyFilePath);
         }
     }
 }
